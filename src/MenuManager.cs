@@ -77,6 +77,7 @@ public class MenuManager : MonoBehaviour
 	// Use this for initialization
 	void Start () {
         CarSelectedpower = 0;
+        auto = GetComponent<AutoClick>();
         // The saved car index is used directly; with no saved value it reads 0, the Dodge.
         cars[PlayerPrefs.GetInt("cars")].SetActive(true);
         QualitySettings.SetQualityLevel(4);
