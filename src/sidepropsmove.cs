@@ -9,6 +9,11 @@ public class sidepropsmove : MonoBehaviour {
 	private void Start(){
 		speed = 0;
 	}
+
+	private void Update(){
+		// Moves the holder along z with the road, as CoinsMove does.
+		transform.Translate (new Vector3 (0, 0, speed * Time.deltaTime));
+	}
 }
 
 
