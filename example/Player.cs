@@ -43,6 +43,9 @@ public static class Player
             case "drag":
                 Input.touches.Add(new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(Number(argument), 0) });
                 break;
+            case "show":
+                Show(argument);
+                return true;
             case "background":
                 Engine.ApplicationPause(true);
                 break;
@@ -100,7 +103,11 @@ public static class Player
             Engine.Print(change);
     }
 
-    /// <summary>Texts, slider values and objects shown or hidden since the last call, leaving out the copies Instantiate made.</summary>
+    /// <summary>
+    /// What changed on screen since the last call, leaving out the copies Instantiate made: objects
+    /// shown or hidden, texts, slider values, images, buttons that can or cannot be pressed, and
+    /// animations played.
+    /// </summary>
     public static List<string> Changes()
     {
         var changes = new List<string>();
@@ -108,12 +115,19 @@ public static class Player
         foreach (var go in Engine.Objects.Where(go => !go.instantiated).ToList())
         {
             Note(go, go.activeSelf ? "+" + go.name : "-" + go.name, changes, seen);
-            var text = go.GetComponent<Text>();
-            if (text != null)
-                Note(text, go.name + ": " + text.text, changes, seen);
-            var slider = go.GetComponent<Slider>();
-            if (slider != null)
-                Note(slider, go.name + ": " + slider.value.ToString("0.##", CultureInfo.InvariantCulture), changes, seen);
+            foreach (var c in go.GetComponents<Component>())
+            {
+                if (c is Text text)
+                    Note(c, go.name + ": " + text.text, changes, seen);
+                else if (c is Slider slider)
+                    Note(c, go.name + ": " + slider.value.ToString("0.##", CultureInfo.InvariantCulture), changes, seen);
+                else if (c is Image image)
+                    Note(c, go.name + " shows " + image.overrideSprite?.name, changes, seen);
+                else if (c is Button button)
+                    Note(c, go.name + (button.interactable ? " can be pressed" : " cannot be pressed"), changes, seen);
+                else if (c is Animator animator)
+                    Note(c, go.name + " plays " + animator.state + " (" + animator.plays + ")", changes, seen);
+            }
         }
         foreach (var gone in shown.Keys.Where(k => !seen.Contains(k)).ToList())
             shown.Remove(gone);
@@ -126,5 +140,12 @@ public static class Player
         if (shown.TryGetValue(key, out string before) && before != state)
             changes.Add(state);
         shown[key] = state;
+    }
+
+    /// <summary>Where an object stands and how it is turned.</summary>
+    static void Show(string name)
+    {
+        var go = Engine.Objects.Where(o => string.Equals(o.name, name, StringComparison.OrdinalIgnoreCase)).OrderBy(o => o.instantiated).FirstOrDefault();
+        Engine.Print(go == null ? "no object " + name : go.name + " at " + go.transform.position + " turned " + go.transform.rotation.eulerAngles);
     }
 }

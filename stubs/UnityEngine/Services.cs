@@ -198,15 +198,17 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Remembers the last state played and the bools set.</summary>
+    /// <summary>Remembers the last state played, how many times one was played, and the bools set.</summary>
     public class Animator : Behaviour
     {
         [NonSerialized] public string state;
+        [NonSerialized] public int plays;
         [NonSerialized] readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 
         public void Play(string stateName)
         {
             state = stateName;
+            plays++;
         }
 
         public void SetBool(string name, bool value)
