@@ -105,7 +105,7 @@ public static class Player
 
     /// <summary>
     /// What changed on screen since the last call, leaving out the copies Instantiate made: objects
-    /// shown or hidden, texts, slider values, images, buttons that can or cannot be pressed, and
+    /// shown or hidden, texts, slider and scroll bar values, images, buttons that can or cannot be pressed, and
     /// animations played.
     /// </summary>
     public static List<string> Changes()
@@ -121,6 +121,8 @@ public static class Player
                     Note(c, go.name + ": " + text.text, changes, seen);
                 else if (c is Slider slider)
                     Note(c, go.name + ": " + slider.value.ToString("0.##", CultureInfo.InvariantCulture), changes, seen);
+                else if (c is Scrollbar scrollbar)
+                    Note(c, go.name + ": " + scrollbar.value.ToString("0.##", CultureInfo.InvariantCulture), changes, seen);
                 else if (c is Image image)
                     Note(c, go.name + " shows " + image.overrideSprite?.name, changes, seen);
                 else if (c is Button button)
