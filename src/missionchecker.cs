@@ -55,7 +55,7 @@ public class missionchecker : MonoBehaviour
 		private void SetMission (int i)
 		{
 				// Only values listed as cases do anything. Zero, negative numbers and anything
-				// above 210 fall through the switch without activating an object or setting text.
+				// above 209 fall through the switch without activating an object or setting text.
 				// No default branch exists, so those values produce no error or log either.
 				switch (i) {
 				// Case labels are the saved mission numbers. C# rejects duplicate labels at
@@ -747,185 +747,185 @@ public class missionchecker : MonoBehaviour
 						missionType [2].SetActive (true);
 						missionType [2].GetComponent<DestroyMission> ().SetMission (1, 51, "Destroy 51 vehicles");
 						break;
-				case 167:
+				case 166:
 						missionType [3].SetActive (true);
 						// Mode 4 with 11890 means 11890 m in the right lane.
 						missionType [3].GetComponent<DistanceMission> ().SetMission (4, 11890, "Cover 11890 meters distance at the right of lane");
 						break;
-				case 168:
+				case 167:
 						missionType [2].SetActive (true);
 						missionType [2].GetComponent<DestroyMission> ().SetMission (2, 38, "Destroy 38 vehicles during boost");
 						break;
-				case 169:
+				case 168:
 						missionType [3].SetActive (true);
 						missionType [3].GetComponent<DistanceMission> ().SetMission (1, 32800, "Cover 32800 meters distance");
 						break;
-				case 170:
+				case 169:
 						missionType [1].SetActive (true);
 						missionType [1].GetComponent<CoinsMission> ().SetMission (330, "Earn 330 coins");
 						break;
-				case 171:
+				case 170:
 						missionType [2].SetActive (true);
 						// Jet Plane goal with a count of 25.
 						missionType [2].GetComponent<DestroyMission> ().SetMission (6, 25, "Destroy 25 vehicles with Jet Plane");
 						break;
-				case 172:
+				case 171:
 						missionType [2].SetActive (true);
 						missionType [2].GetComponent<DestroyMission> ().SetMission (3, 16, "Destroy 16 vehicles with Monster Truck");
 						break;
-				case 173:
+				case 172:
 						missionType [3].SetActive (true);
 						missionType [3].GetComponent<DistanceMission> ().SetMission (1, 33480, "Cover 33480 meters distance");
 						break;
-				case 174:
+				case 173:
 						missionType [2].SetActive (true);
 						missionType [2].GetComponent<DestroyMission> ().SetMission (1, 52, "Destroy 52 vehicles");
 						break;
-				case 175:
+				case 174:
 						missionType [1].SetActive (true);
 						missionType [1].GetComponent<CoinsMission> ().SetMission (340, "Earn 340 coins");
 						break;
-				case 176:
+				case 175:
 						missionType [2].SetActive (true);
 						missionType [2].GetComponent<DestroyMission> ().SetMission (5, 18, "Destroy 18 vehicles with Zombie Killer Bike");
 						break;
-				case 177:
+				case 176:
 						missionType [3].SetActive (true);
 						missionType [3].GetComponent<DistanceMission> ().SetMission (1, 33890, "Cover 33890 meters distance");
 						break;
-				case 178:
+				case 177:
 						missionType [2].SetActive (true);
 						missionType [2].GetComponent<DestroyMission> ().SetMission (4, 16, "Destroy 16 vehicles with Tank");
 						break;
-				case 179:
+				case 178:
 						missionType [1].SetActive (true);
 						missionType [1].GetComponent<CoinsMission> ().SetMission (350, "Earn 350 coins");
 						break;
-				case 180:
+				case 179:
 						missionType [2].SetActive (true);
 						missionType [2].GetComponent<DestroyMission> ().SetMission (2, 34, "Destroy 34 vehicles during boost");
 						break;
-				case 181:
+				case 180:
 						missionType [3].SetActive (true);
 						missionType [3].GetComponent<DistanceMission> ().SetMission (2, 14890, "Cover 14890 meters distance at the Center of lane");
 						break;
-				case 182:
+				case 181:
 						missionType [0].SetActive (true);
 						missionType [0].GetComponent<CheckpointMission> ().SetMission (33, "Pass 33 checkpoints");
 						break;
-				case 183:
+				case 182:
 						missionType [1].SetActive (true);
 						missionType [1].GetComponent<CoinsMission> ().SetMission (360, "Earn 360 coins");
 						break;
-				case 184:
+				case 183:
 						missionType [2].SetActive (true);
 						missionType [2].GetComponent<DestroyMission> ().SetMission (1, 53, "Destroy 53 vehicles");
 						break;
-				case 185:
+				case 184:
 						missionType [3].SetActive (true);
 						missionType [3].GetComponent<DistanceMission> ().SetMission (3, 8500, "Cover 8500 meters distance at the left of lane");
 						break;
-				case 186:
+				case 185:
 						missionType [2].SetActive (true);
 						missionType [2].GetComponent<DestroyMission> ().SetMission (2, 35, "Destroy 35 vehicles during boost");
 						break;
-				case 187:
+				case 186:
 						missionType [3].SetActive (true);
 						missionType [3].GetComponent<DistanceMission> ().SetMission (1, 34300, "Cover 34300 meters distance");
 						break;
-				case 188:
+				case 187:
 						missionType [1].SetActive (true);
 						missionType [1].GetComponent<CoinsMission> ().SetMission (400, "Earn 400 coins");
 						break;
-				case 189:
+				case 188:
 						missionType [2].SetActive (true);
 						missionType [2].GetComponent<DestroyMission> ().SetMission (6, 27, "Destroy 27 vehicles with Jet Plane");
 						break;
-				case 190:
+				case 189:
 						missionType [2].SetActive (true);
 						missionType [2].GetComponent<DestroyMission> ().SetMission (4, 15, "Destroy 15 vehicles with Tank");
 						break;
-				case 191:
+				case 190:
 						missionType [1].SetActive (true);
 						missionType [1].GetComponent<CoinsMission> ().SetMission (450, "Earn 450 coins");
 						break;
-				case 192:
+				case 191:
 						missionType [0].SetActive (true);
 						missionType [0].GetComponent<CheckpointMission> ().SetMission (34, "Pass 34 checkpoints");
 						break;
-				case 193:
+				case 192:
 						missionType [3].SetActive (true);
 						missionType [3].GetComponent<DistanceMission> ().SetMission (1, 34600, "Cover 34600 meters distance");
 						break;
-				case 194:
+				case 193:
 						missionType [2].SetActive (true);
 						missionType [2].GetComponent<DestroyMission> ().SetMission (1, 54, "Destroy 54 vehicles");
 						break;
-				case 195:
+				case 194:
 						missionType [1].SetActive (true);
 						missionType [1].GetComponent<CoinsMission> ().SetMission (500, "Earn 500 coins");
 						break;
-				case 196:
+				case 195:
 						missionType [2].SetActive (true);
 						missionType [2].GetComponent<DestroyMission> ().SetMission (5, 20, "Destroy 20 vehicles with Zombie Killer Bike");
 						break;
-				case 197:
+				case 196:
 						missionType [3].SetActive (true);
 						missionType [3].GetComponent<DistanceMission> ().SetMission (1, 35700, "Cover 35700 meters distance");
 						break;
-				case 198:
+				case 197:
 						missionType [2].SetActive (true);
 						// Tank goal with a count of 20.
 						missionType [2].GetComponent<DestroyMission> ().SetMission (4, 20, "Destroy 20 vehicles with Tank");
 						break;
-				case 199:
+				case 198:
 						missionType [1].SetActive (true);
 						missionType [1].GetComponent<CoinsMission> ().SetMission (550, "Earn 550 coins");
 						break;
-				case 200:
+				case 199:
 						missionType [2].SetActive (true);
 						missionType [2].GetComponent<DestroyMission> ().SetMission (2, 36, "Destroy 36 vehicles during boost");
 						break;
-				case 201:
+				case 200:
 						missionType [3].SetActive (true);
 						// Center-lane distance of 14990 m.
 						missionType [3].GetComponent<DistanceMission> ().SetMission (2, 14990, "Cover 14990 meters distance at the Center of lane");
 						break;
-				case 202:
+				case 201:
 						missionType [0].SetActive (true);
 						missionType [0].GetComponent<CheckpointMission> ().SetMission (35, "Pass 35 checkpoints");
 						break;
-				case 203:
+				case 202:
 						missionType [1].SetActive (true);
 						missionType [1].GetComponent<CoinsMission> ().SetMission (600, "Earn 600 coins");
 						break;
-				case 204:
+				case 203:
 						missionType [2].SetActive (true);
 						missionType [2].GetComponent<DestroyMission> ().SetMission (1, 55, "Destroy 55 vehicles");
 						break;
-				case 205:
+				case 204:
 						missionType [3].SetActive (true);
 						missionType [3].GetComponent<DistanceMission> ().SetMission (3, 10890, "Cover 10890 meters distance at the left of lane");
 						break;
-				case 206:
+				case 205:
 						missionType [2].SetActive (true);
 						missionType [2].GetComponent<DestroyMission> ().SetMission (2, 37, "Destroy 37 vehicles during boost");
 						break;
-				case 207:
+				case 206:
 						missionType [3].SetActive (true);
 						missionType [3].GetComponent<DistanceMission> ().SetMission (1, 36780, "Cover 36780 meters distance");
 						break;
-				case 208:
+				case 207:
 						missionType [1].SetActive (true);
 						missionType [1].GetComponent<CoinsMission> ().SetMission (650, "Earn 650 coins");
 						break;
-				case 209:
+				case 208:
 						missionType [2].SetActive (true);
 						missionType [2].GetComponent<DestroyMission> ().SetMission (6, 30, "Destroy 30 vehicles with Jet Plane");
 						break;
-				case 210:
+				case 209:
 						missionType [0].SetActive (true);
-						// This is the highest mission number handled. Any saved value above 210
+						// This is the highest mission number handled. Any saved value above 209
 						// activates nothing.
 						missionType [0].GetComponent<CheckpointMission> ().SetMission (40, "Pass 40 checkpoints");
 						break;
