@@ -250,13 +250,14 @@ public static class Scenes
         return Engine.Prefab(pickup);
     }
 
+    /// <summary>Five coins trailing their row, so all of them pass the car before the row is taken back.</summary>
     static GameObject CoinRow()
     {
         var row = Make("CoinRow");
         row.AddComponent<CoinsMove>();
         for (int i = 0; i < 5; i++)
         {
-            var coin = Make("Coin", row, tag: "coin", z: i * 3);
+            var coin = Make("Coin", row, tag: "coin", z: -2 * i);
             Box(coin, 0.6f, 0.6f, true);
             coin.AddComponent<MagnetCoins>();
             coin.AddComponent<coinsRotation>();
