@@ -321,6 +321,8 @@ public class JobTests : GameTest
         var police = Copies("Police").Where(p => p.activeSelf).ToList();
         Assert.NotEmpty(police);
         Assert.All(police, p => Assert.InRange(p.transform.position.z, -14, -8));
+        Assert.Contains(Copies("MonsterPickup"), p => p.activeSelf);
+        Assert.DoesNotContain(new[] { "TankPickup", "BikePickup", "JetPickup" }.SelectMany(Copies), p => p.activeSelf);
     }
 
     [Fact]
@@ -420,6 +422,10 @@ public class JobTests : GameTest
         Assert.Equal(1000 + coins, Int("coins"));
         Assert.Equal(car.missionDistance, Int("Distance"));
         Assert.Equal(car.missionkill, Int("Destroyer"));
+        Assert.Equal("MissionMark2", Obj("MissionMark").GetComponent<Image>().overrideSprite.name);
+        Tap("Restart");
+        Engine.Frame();
+        Assert.Contains("scene 1 loaded", Printed.Skip(Printed.IndexOf("scene 2 loaded")));
     }
 
     [Fact]

@@ -237,6 +237,15 @@ public class RuleTests : GameTest
         Engine.Frame();
         Assert.True(beside.finalPos >= 2.3f);
         Assert.Equal(8f, beside.sidespeed, 0);
+        var behind = Copies("Van").First(t => !t.activeSelf);
+        behind.SetActive(true);
+        var pusher = behind.GetComponent<TrafficCarMovement>();
+        pusher.pos = pusher.finalPos = ahead.pos;
+        behind.transform.position = ahead.transform.position - new Vector3(0, 0, 6);
+        float speed = ahead.speed;
+        Engine.Frame();
+        Assert.True(ahead.speed > speed + 4);
+        Assert.Equal(5f, pusher.speed, 0);
     }
 
     [Fact]
@@ -267,6 +276,33 @@ public class RuleTests : GameTest
         Assert.False(taxi.activeSelf);
         Assert.True(Shown("TankBlast"));
         Assert.Equal(kills + 1, car.missionkill);
+    }
+
+    [Fact]
+    public void PowerCarOfferedBeforeTheStart_DependsOnThePlayersLevel()
+    {
+        var offers = new (int level, string vehicle, string sprite)[] { (8, "Monster", "PowerOffer1"), (9, "Tank", "PowerOffer2"), (18, "Bike", "PowerOffer3"), (19, "Jet", "PowerOffer4") };
+        foreach (var (level, vehicle, sprite) in offers)
+        {
+            var car = Run(() => PlayerPrefs.SetInt("Level", level));
+            Assert.Equal(sprite, Obj("PowerOffer").GetComponent<Image>().overrideSprite.name);
+            Tap("BuyPower");
+            Tap("TapToStart");
+            Assert.True(Shown(vehicle) && !Shown("Dodge"));
+            Assert.Equal(vehicle != "Jet", Shown("Left") && Shown("Right"));
+        }
+    }
+
+    [Fact]
+    public void LiveTelecast_LeavesWhenTheRunStops()
+    {
+        var car = Drive();
+        car.LiveTelecast();
+        car.liveOn = true;
+        Engine.Run(1);
+        car.startRun = false;
+        Engine.Run(2.1f);
+        Assert.False(Shown("Helicopter") || Shown("LiveNews") || Shown("LivePlate") || car.liveOn);
     }
 
     [Fact]
