@@ -186,11 +186,8 @@ namespace UnityEngine
     {
         public float volume = 1;
         public float pitch = 1;
-        [NonSerialized] public AudioClip lastPlayed;
-
         public void PlayOneShot(AudioClip clip)
         {
-            lastPlayed = clip;
         }
 
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position)

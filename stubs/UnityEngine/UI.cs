@@ -35,7 +35,6 @@ namespace UnityEngine.UI
     public class Image : Behaviour
     {
         float fill = 1;
-        public Sprite sprite;
         public Sprite overrideSprite;
         public Color color = Color.white;
 
