@@ -241,12 +241,13 @@ public static class Scenes
         return Engine.Prefab(vehicle);
     }
 
+    /// <summary>A pickup that moves down the road, its model turning as a child, as a coin row's coins do.</summary>
     static GameObject Pickup(string name, string tag)
     {
         var pickup = Make(name, tag: tag);
         Box(pickup, 0.8f, 0.8f, true);
         pickup.AddComponent<CoinsMove>();
-        pickup.AddComponent<Consumables>();
+        Make(name + "Model", pickup).AddComponent<Consumables>();
         return Engine.Prefab(pickup);
     }
 

@@ -207,6 +207,8 @@ public class RuleTests : GameTest
         Assert.False(taxi.activeSelf);
         Assert.Equal(coins + 1, car.coinCount);
         Assert.Equal(1, car.missionboostkill);
+        // Out of the middle lane, where this run's generator sends a monster pickup before the turbo ends.
+        Input.acceleration = new Vector3(1, 0, 0);
         Engine.Run(7.1f);
         Assert.True(car.turboOn);
         Assert.False(Shown("TurboFlame") || Shown("TurboTrail"));
