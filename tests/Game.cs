@@ -53,6 +53,25 @@ public abstract class GameTest : IDisposable
         return car;
     }
 
+    /// <summary>
+    /// Drives on, tilting into the lane of the nearest copy of that pickup ahead as the traffic
+    /// generator sends them, buying a continue when the time runs out, until the car has taken
+    /// what it needs.
+    /// </summary>
+    protected static void Chase(CarMovement car, string pickup, Func<bool> taken)
+    {
+        for (float time = 0; !taken(); time += 1 / 60f)
+        {
+            Assert.True(time < 120, pickup + " never taken");
+            if (Shown("ContinueOffer"))
+                Tap("BuyContinue");
+            var next = Copies(pickup).Where(p => p.activeSelf && p.transform.position.z > car.transform.position.z - 1).OrderBy(p => p.transform.position.z).FirstOrDefault();
+            float lane = next == null ? 0 : next.transform.position.x;
+            Input.acceleration = new Vector3(Mathf.Clamp((lane - car.transform.position.x) * 2, -1, 1), 0, 0);
+            Engine.Frame();
+        }
+    }
+
     protected static void Tap(string name)
     {
         Assert.True(Player.Tap(name), "could not tap " + name);

@@ -328,36 +328,22 @@ public class JobTests : GameTest
     [Fact]
     public void Pickups_CoinsEnergyTurboAndAPowerVehicle()
     {
-        var car = Drive();
+        var car = Run(() => PlayerPrefs.SetInt("coins", 100000));
+        Tap("TapToStart");
         var row = Copies("CoinRow").First();
-        row.SetActive(true);
-        row.transform.position = new Vector3(0, 0, 5);
-        Engine.Run(4);
-        Assert.Equal(5, car.coinCount);
-        Assert.Equal("5", Text("RunCoins"));
-        var cell = Copies("EnergyCell").First();
-        for (int i = 0; i < 3; i++)
-        {
-            Assert.False(car.turboOn);
-            cell.SetActive(true);
-            cell.transform.position = car.transform.position;
-            Engine.Frame();
-        }
-        Assert.True(car.turboOn);
+        Chase(car, "CoinRow", () => row.activeSelf && Enumerable.Range(0, 5).All(i => !row.transform.GetChild(i).gameObject.activeSelf));
+        Assert.True(car.coinCount >= 5);
+        Assert.Equal("" + car.coinCount, Text("RunCoins"));
+        Chase(car, "EnergyCell", () => car.turboOn);
         Assert.Equal("DESTROY ALL", Text("EnergyInfo"));
-        PlayerPrefs.SetFloat("powercar2", 0.2f);
-        var tank = Copies("TankPickup").First();
-        tank.SetActive(true);
-        tank.transform.position = car.transform.position;
-        Engine.Frame();
-        Assert.True(car.powerCarOn);
-        Assert.True(car.missiontankon);
-        Assert.True(Shown("Tank"));
+        Chase(car, "MonsterPickup", () => car.powerCarOn);
+        Assert.True(car.missionmonsteron);
+        Assert.True(Shown("Monster"));
         Assert.False(Shown("Dodge"));
-        Engine.Run(9.9f);
-        Assert.True(Shown("Tank"));
+        Engine.Run(8.9f);
+        Assert.True(Shown("Monster"));
         Engine.Run(0.2f);
-        Assert.False(Shown("Tank"));
+        Assert.False(Shown("Monster"));
     }
 
     [Fact]

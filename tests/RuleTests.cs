@@ -253,7 +253,13 @@ public class RuleTests : GameTest
     [Fact]
     public void PowerVehicles_LastTheirUpgradedDurationAndTheTankBlastsItsLane()
     {
-        var car = Run(() => PlayerPrefs.SetFloat("powercar1", 0.3f));
+        var car = Run(() =>
+        {
+            PlayerPrefs.SetFloat("powercar1", 0.3f);
+            // With the tank the only one unlocked, the generator sends tanks alone.
+            PlayerPrefs.SetInt("monster", 0);
+            PlayerPrefs.SetInt("tank", 1);
+        });
         Tap("BuyPower");
         Tap("TapToStart");
         Assert.Equal(-22f, car.finalSpeed);
@@ -264,10 +270,7 @@ public class RuleTests : GameTest
         Engine.Run(2);
         Assert.False(car.powerCarOn);
         Assert.Equal(-17f, car.finalSpeed);
-        var tank = Copies("TankPickup").First();
-        tank.SetActive(true);
-        tank.transform.position = car.transform.position;
-        Engine.Frame();
+        Chase(car, "TankPickup", () => car.missiontankon);
         var taxi = Copies("Taxi").First(t => !t.activeSelf);
         taxi.SetActive(true);
         var traffic = taxi.GetComponent<TrafficCarMovement>();
