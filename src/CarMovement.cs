@@ -1277,6 +1277,7 @@ public class CarMovement : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("coins") >= 300) {
 				powerboost = true;
 				firstbuybutton [1].interactable = false;
+				PlayerPrefs.SetInt ("coins", PlayerPrefs.GetInt ("coins") - 300);
 		
 
 			} 
@@ -1285,6 +1286,7 @@ public class CarMovement : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("coins") >= 350) {
 				powerboost = true;
 				firstbuybutton [1].interactable = false;
+				PlayerPrefs.SetInt ("coins", PlayerPrefs.GetInt ("coins") - 350);
 
 
 			} 
@@ -1294,6 +1296,7 @@ public class CarMovement : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("coins") >= 400) {
 				powerboost = true;
 				firstbuybutton [1].interactable = false;
+				PlayerPrefs.SetInt ("coins", PlayerPrefs.GetInt ("coins") - 400);
 
 
 			} 
@@ -1303,6 +1306,7 @@ public class CarMovement : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("coins") >= 450) {
 				powerboost = true;
 				firstbuybutton [1].interactable = false;
+				PlayerPrefs.SetInt ("coins", PlayerPrefs.GetInt ("coins") - 450);
 
 
 			} 
@@ -1319,6 +1323,7 @@ public class CarMovement : MonoBehaviour {
 			boost = true;
 
 			firstbuybutton [2].interactable = false;
+			PlayerPrefs.SetInt ("coins", PlayerPrefs.GetInt ("coins") - 200);
 
 		} 
 	}
@@ -1328,6 +1333,7 @@ public class CarMovement : MonoBehaviour {
 			coindouble = true;
 
 			firstbuybutton [3].interactable = false;
+			PlayerPrefs.SetInt ("diamond", PlayerPrefs.GetInt ("diamond") - 1);
 
 		} 
 	}

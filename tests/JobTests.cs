@@ -273,6 +273,7 @@ public class JobTests : GameTest
         Tap("BuyBoost");
         Tap("BuyDouble");
         Assert.DoesNotContain(car.firstbuybutton.Skip(1), b => b.interactable);
+        Assert.Equal((500, 9), (Int("coins"), Int("diamond")));
         Tap("TapToStart");
         Assert.True(car.startRun && car.turboOn && car.powerCarOn);
         Assert.True(Shown("Tutorial") && Shown("Monster") && !Shown("Dodge") && !Shown("StartOffers") && !Shown("TapToStart"));

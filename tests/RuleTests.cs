@@ -286,12 +286,13 @@ public class RuleTests : GameTest
     [Fact]
     public void PowerCarOfferedBeforeTheStart_DependsOnThePlayersLevel()
     {
-        var offers = new (int level, string vehicle, string sprite)[] { (8, "Monster", "PowerOffer1"), (9, "Tank", "PowerOffer2"), (18, "Bike", "PowerOffer3"), (19, "Jet", "PowerOffer4") };
-        foreach (var (level, vehicle, sprite) in offers)
+        var offers = new (int level, string vehicle, string sprite, int price)[] { (8, "Monster", "PowerOffer1", 300), (9, "Tank", "PowerOffer2", 350), (18, "Bike", "PowerOffer3", 400), (19, "Jet", "PowerOffer4", 450) };
+        foreach (var (level, vehicle, sprite, price) in offers)
         {
-            var car = Run(() => PlayerPrefs.SetInt("Level", level));
+            var car = Run(() => { PlayerPrefs.SetInt("Level", level); PlayerPrefs.SetInt("coins", 1000); });
             Assert.Equal(sprite, Obj("PowerOffer").GetComponent<Image>().overrideSprite.name);
             Tap("BuyPower");
+            Assert.Equal(1000 - price, Int("coins"));
             Tap("TapToStart");
             Assert.True(Shown(vehicle) && !Shown("Dodge"));
             Assert.Equal(vehicle != "Jet", Shown("Left") && Shown("Right"));
@@ -382,11 +383,15 @@ public class RuleTests : GameTest
         Assert.True(Shown("PetrolShop") && !Shown("Loading"));
         Assert.Equal((100, 1, 0.1f), (Int("coins"), Int("diamond"), PlayerPrefs.GetFloat("petrol")));
         PlayerPrefs.SetFloat("petrol", 1);
-        var car = Run(() => PlayerPrefs.SetInt("coins", 299));
+        var car = Run(() => { PlayerPrefs.SetInt("coins", 199); PlayerPrefs.SetInt("diamond", 0); });
+        Tap("BuyPower");
+        Tap("BuyBoost");
+        Tap("BuyDouble");
+        Assert.All(car.firstbuybutton.Skip(1), b => Assert.True(b.interactable));
         Tap("TapToStart");
         car.ChangePrice();
         car.buy_continue();
-        Assert.Equal(299, Int("coins"));
+        Assert.Equal((199, 0), (Int("coins"), Int("diamond")));
         Assert.Equal("checkpointanim", Obj("ContinueLowBalance").GetComponent<Animator>().state);
     }
 
