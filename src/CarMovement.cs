@@ -386,9 +386,10 @@ public class CarMovement : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// While paused, tilt drives the menu. A clamped x of about 0.49 or more (0.49 × 60 > 29)
-		// resumes, and the opposite tilt goes home. The helper rotates to show the tilt.
+		// resumes while the pause panel shows, and the opposite tilt goes home. The helper rotates
+		// to show the tilt.
 		if (pauseDone) {
-			if (Mathf.Clamp (Input.acceleration.x, -1.0f, 1.0f) * 60 > 29) {
+			if (pauseObj.activeSelf && Mathf.Clamp (Input.acceleration.x, -1.0f, 1.0f) * 60 > 29) {
 				Resume ();
 			}
 			if(Mathf.Clamp (Input.acceleration.x, -1.0f, 1.0f) * 60 < -29){
@@ -1082,7 +1083,6 @@ public class CarMovement : MonoBehaviour {
 			if (hit.transform.tag != "road") {
 				
 				if (hit.transform.tag == "trafficcar") {
-					SetMissionKill ();
 					if (turboOn||powerCarOn) {
 						coinCount++;
 						SetCoinText ();

@@ -44,13 +44,13 @@ public class DataManager : MonoBehaviour {
     }
     /// <summary>
     /// Each 180 s still left on the refill timer means one fifth less petrol; e.g. 400 s left gives
-    /// 400 / 180 = 2, so 0.4. A negative count (timer ended) skips the switch.
+    /// 400 / 180 = 2, so 0.4. A timer that has ended skips the switch.
     /// </summary>
     public void checkingPetrol()
     {
         int checkingcountPetrol = (int)(finalTimepetrol - cur_time) / 180;
 
-        if (checkingcountPetrol >= 0)
+        if (finalTimepetrol - cur_time > 0)
         {
             switch ((int)checkingcountPetrol)
             {

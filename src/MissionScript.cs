@@ -104,9 +104,8 @@ public class MissionScript : MonoBehaviour
 				PlayerPrefs.SetInt ("Level", PlayerPrefs.GetInt ("Level") + 1);
 				Gift (PlayerPrefs.GetInt ("Level"));
 				levelUp.SetActive (true);
-				// Level n shows levelgift[n] here, while Gift shows levelgift[n-1], so the array
-				// needs at least Level+1 entries.
-				levelUp.GetComponentInChildren<Image> ().overrideSprite = levelgift [PlayerPrefs.GetInt ("Level")];
+				// Level n shows levelgift[n-1] here, as Gift does.
+				levelUp.GetComponentInChildren<Image> ().overrideSprite = levelgift [PlayerPrefs.GetInt ("Level") - 1];
 			}
 			// Refreshes the slider and labels with the new level and experience.
 			SetLevelUI ();	

@@ -220,7 +220,7 @@ public class JobTests : GameTest
         Assert.Equal("1", Text("Level"));
         Assert.Equal("0/7000", Text("Xp"));
         Assert.True(Shown("LevelUp"));
-        Assert.Equal("Gift2", Obj("LevelUpGift").GetComponent<Image>().overrideSprite.name);
+        Assert.Equal("Gift1", Obj("LevelUpGift").GetComponent<Image>().overrideSprite.name);
         Assert.Equal("Tick", Obj("LevelMark1").GetComponent<Image>().overrideSprite.name);
         Assert.Equal(0, Int("NewMission"));
         Tap("LevelUpOk");
@@ -432,8 +432,15 @@ public class JobTests : GameTest
         Assert.Equal(0f, Time.timeScale);
         Engine.Run(0.2f);
         Assert.Equal(1f, Time.timeScale);
+        Engine.Run(1);
+        Tap("Pause");
+        Player.Execute("tilt 0.6");
+        Engine.Run(2);
+        Player.Execute("tilt 0");
+        Engine.Run(2.5f);
         Player.Execute("background");
         Assert.True(Shown("PausePanel"));
+        Engine.Run(1);
         Assert.Equal(0f, Time.timeScale);
         Player.Execute("tilt -0.6");
         Assert.Contains("scene 1 loaded", Printed.Skip(Printed.IndexOf("scene 2 loaded")));

@@ -77,6 +77,9 @@ public class RuleTests : GameTest
         Menu();
         Assert.Equal("FULL", Text("PetrolTime"));
         Assert.Equal(1, Int("Petrolstatus"));
+        PlayerPrefs.SetInt("PetrolTime", Now - 60);
+        Menu();
+        Assert.Equal(1f, Obj("Petrol").GetComponent<Slider>().value);
         PlayerPrefs.SetInt("SpinTime", Now - 10);
         PlayerPrefs.SetInt("Spinstatus", 1);
         PlayerPrefs.SetInt("spin", 0);
@@ -214,6 +217,7 @@ public class RuleTests : GameTest
         Assert.False(Shown("TurboFlame") || Shown("TurboTrail"));
         Engine.Run(2);
         Assert.False(car.turboOn);
+        Assert.Equal(car.missionboostkill, car.missionkill);
         Assert.Equal(-17f, car.finalSpeed);
         Assert.Equal("Energy1", car.energyImage.overrideSprite.name);
     }
@@ -274,13 +278,14 @@ public class RuleTests : GameTest
         var taxi = Copies("Taxi").First(t => !t.activeSelf);
         taxi.SetActive(true);
         var traffic = taxi.GetComponent<TrafficCarMovement>();
-        int kills = car.missionkill;
+        int kills = car.missionkill, sensorKills = car.missiontankkill;
         traffic.finalPos = car.curpos;
         taxi.transform.position = new Vector3(1.4f, 0, 12);
         Engine.Frame();
         Assert.False(taxi.activeSelf);
         Assert.True(Shown("TankBlast"));
-        Assert.Equal(kills + 1, car.missionkill);
+        // The blast's kill, beside what the car's sensors kill with the tank in the same frame.
+        Assert.Equal(kills + 1 + car.missiontankkill - sensorKills, car.missionkill);
     }
 
     [Fact]
