@@ -366,7 +366,7 @@ public class CarMovement : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// e indexes energySprite directly, so energySprite needs an entry for every count from 0 to 3.
+	/// Counts above 3 show the last sprite, so energySprite needs an entry for every count from 0 to 3.
 	/// A count of 0 shows the sprite with no info text change.
 	/// </summary>
 	void EnergyImage(int e){
@@ -380,7 +380,7 @@ public class CarMovement : MonoBehaviour {
 		}
 		infoAnim.Play ("more2anim");
 
-		energyImage.overrideSprite = energySprite [e];
+		energyImage.overrideSprite = energySprite [Mathf.Min (e, 3)];
 	}
 
 	// Update is called once per frame
@@ -1205,7 +1205,7 @@ public class CarMovement : MonoBehaviour {
 					hit.transform.gameObject.GetComponent<TrafficCarMovement> ().sidespeed = 8;
 				}
 				if (hit.transform.tag == "policecar") {
-					hit.transform.gameObject.GetComponent<PoliceCar> ().finalPos += 1.4f;
+					hit.transform.gameObject.GetComponent<PoliceCar> ().finalPos -= 1.4f;
 					hit.transform.gameObject.GetComponent<PoliceCar> ().sidespeed = 8;
 				}
 			}
@@ -1219,7 +1219,7 @@ public class CarMovement : MonoBehaviour {
 					hit.transform.gameObject.GetComponent<TrafficCarMovement> ().sidespeed = 8;
 				}
 				if (hit.transform.tag == "policecar") {
-					hit.transform.gameObject.GetComponent<PoliceCar> ().finalPos += 1.4f;
+					hit.transform.gameObject.GetComponent<PoliceCar> ().finalPos -= 1.4f;
 					hit.transform.gameObject.GetComponent<PoliceCar> ().sidespeed = 8;
 				}
 			}

@@ -16,7 +16,7 @@ public class DestroyAfter : MonoBehaviour {
     {
         // Deactivates instead of destroying, so the object can be enabled again and the timer
         // restarts.
-        gameObject.transform.parent = this.transform;
+        gameObject.transform.parent = null;
         gameObject.SetActive(false);
 
     }

@@ -957,7 +957,7 @@ public class MenuManager : MonoBehaviour
     {
         // A duration of 1.0 is treated as fully upgraded; the one-decimal string compare absorbs
         // float drift from repeated 0.1 adds.
-        if ((timePowerSlider.value.ToString("F1")) == ("1.0"))
+        if ((timePowerSlider.value.ToString("F1", System.Globalization.CultureInfo.InvariantCulture)) == ("1.0"))
         {
             purchasePowerButton.SetActive(false);
         }

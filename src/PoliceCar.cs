@@ -249,7 +249,7 @@ public class PoliceCar : MonoBehaviour {
 				}
 			}
 		}
-		transform.SetParent (transform);
+		transform.SetParent (null);
 		gameObject.SetActive (false);
 	}
 }

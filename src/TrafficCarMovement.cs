@@ -158,7 +158,7 @@ public class TrafficCarMovement : MonoBehaviour {
 				}
 			}
 		}
-		transform.SetParent (transform);
+		transform.SetParent (null);
 		// Deactivated rather than destroyed, so the generator can reuse it from its pool.
 		gameObject.SetActive (false);
 	}

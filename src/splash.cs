@@ -58,6 +58,7 @@ public class Splash : MonoBehaviour {
         }
 
         // The sprite is swapped while the overlay is fully opaque so the change is hidden.
+        canvasFade.alpha = 1;
         image.overrideSprite = gamesplash;
         {
             float timer = 0;
@@ -73,6 +74,7 @@ public class Splash : MonoBehaviour {
                 timer += Time.deltaTime;
             }
         }
+        canvasFade.alpha = 0;
         while (Time.realtimeSinceStartup < waitTimeCompany)
         {
             yield return 0;

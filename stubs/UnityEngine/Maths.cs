@@ -149,6 +149,8 @@ namespace UnityEngine
 
         public static float Abs(float f) => Math.Abs(f);
 
+        public static int Min(int a, int b) => Math.Min(a, b);
+
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
 
         public static float SmoothStep(float from, float to, float t)
