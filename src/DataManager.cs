@@ -48,11 +48,11 @@ public class DataManager : MonoBehaviour {
     /// </summary>
     public void checkingPetrol()
     {
-        int checkingcountPetrol = (int)(finalTimepetrol - cur_time) / 180;
+        int checkingcountPetrol = (finalTimepetrol - cur_time) / 180;
 
         if (finalTimepetrol - cur_time > 0)
         {
-            switch ((int)checkingcountPetrol)
+            switch (checkingcountPetrol)
             {
                 case 0:
                     {
@@ -132,7 +132,7 @@ public class DataManager : MonoBehaviour {
             {
                 // Shows h:m:s with a leading "0" for the hours; minutes and seconds are not
                 // zero-padded, e.g. 3725 s gives "01:2:5".
-                spinTimeText.text = "0" + (int)((finalTime - cur_time) / (3600)) + ":" + (int)((finalTime - cur_time) / 60) % 60 + ":" + (int)((finalTime - cur_time)) % 60;
+                spinTimeText.text = "0" + (finalTime - cur_time) / 3600 + ":" + (finalTime - cur_time) / 60 % 60 + ":" + (finalTime - cur_time) % 60;
             }
         }
 
@@ -157,10 +157,10 @@ public class DataManager : MonoBehaviour {
             }
             else
             {
-                petrolTimeText.text = "" + (int)((finalTimepetrol - cur_time) / (60) % (60)) + ":" + (int)((finalTimepetrol - cur_time) % 60);
-                if ((int)(finalTimepetrol - cur_time) % 180 == 0)
+                petrolTimeText.text = "" + (finalTimepetrol - cur_time) / 60 % 60 + ":" + (finalTimepetrol - cur_time) % 60;
+                if ((finalTimepetrol - cur_time) % 180 == 0)
                 {
-                switch((int)(finalTimepetrol - cur_time) / 180)
+                switch((finalTimepetrol - cur_time) / 180)
                     {
                         case 0:
                             {

@@ -571,8 +571,8 @@ public class MenuManager : MonoBehaviour
 			// The price charged is parsed back from the label text, so that label must always hold
 			// a plain integer; the acceleration price sits in purchaseAmount[0], speed in [1],
 			// resist in [2], turbo in [3].
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [0].text.ToString())) {
-				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [0].text.ToString()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [0].text)) {
+				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [0].text));
 				PlayerPrefs.SetFloat ("DodgeAcc", PlayerPrefs.GetFloat ("DodgeAcc") + 0.1f);
 				CarProfileSetup(CarSelected);
 
@@ -582,8 +582,8 @@ public class MenuManager : MonoBehaviour
 			}
 			break;
 		case 1:
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [0].text.ToString())) {
-				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [0].text.ToString()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [0].text)) {
+				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [0].text));
 				PlayerPrefs.SetFloat ("MustangAcc", PlayerPrefs.GetFloat ("MustangAcc") + 0.1f);
 				CarProfileSetup(CarSelected);
 			} else {
@@ -592,8 +592,8 @@ public class MenuManager : MonoBehaviour
 			}
 			break;
 		case 2:
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [0].text.ToString())) {
-				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [0].text.ToString()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [0].text)) {
+				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [0].text));
 				PlayerPrefs.SetFloat ("CamaroAcc", PlayerPrefs.GetFloat ("CamaroAcc") + 0.1f);
 				CarProfileSetup(CarSelected);
 			} else {
@@ -602,8 +602,8 @@ public class MenuManager : MonoBehaviour
 			}
 			break;
 		case 3:
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [0].text.ToString())) {
-				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [0].text.ToString()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [0].text)) {
+				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [0].text));
 				PlayerPrefs.SetFloat ("LambAcc", PlayerPrefs.GetFloat ("LambAcc") + 0.1f);
 				CarProfileSetup(CarSelected);
 			} else {
@@ -612,8 +612,8 @@ public class MenuManager : MonoBehaviour
 			}
 			break;
 		case 4:
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [0].text.ToString())) {
-				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [0].text.ToString()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [0].text)) {
+				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [0].text));
 				PlayerPrefs.SetFloat ("BuggatiAcc", PlayerPrefs.GetFloat ("BuggatiAcc") + 0.1f);
 				CarProfileSetup(CarSelected);
 			} else {
@@ -631,8 +631,8 @@ public class MenuManager : MonoBehaviour
 	public void PurchaseButtonSpeed(){
 		switch(CarSelected){
 		case 0:
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [1].text.ToString())) {
-				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [1].text.ToString()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [1].text)) {
+				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [1].text));
 				PlayerPrefs.SetFloat ("DodgeSpeed", PlayerPrefs.GetFloat ("DodgeSpeed") + 0.1f);
 				CarProfileSetup(CarSelected);
 			} else {
@@ -641,8 +641,8 @@ public class MenuManager : MonoBehaviour
 			}
 			break;
 		case 1:
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [1].text.ToString())) {
-				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [1].text.ToString()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [1].text)) {
+				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [1].text));
 				PlayerPrefs.SetFloat ("MustangSpeed", PlayerPrefs.GetFloat ("MustangSpeed") + 0.1f);
 				CarProfileSetup(CarSelected);
 			} else {
@@ -651,8 +651,8 @@ public class MenuManager : MonoBehaviour
 			}
 			break;
 		case 2:
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [1].text.ToString())) {
-				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [1].text.ToString()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [1].text)) {
+				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [1].text));
 				PlayerPrefs.SetFloat ("CamaroSpeed", PlayerPrefs.GetFloat ("CamaroSpeed") + 0.1f);
 				CarProfileSetup(CarSelected);
 			} else {
@@ -661,8 +661,8 @@ public class MenuManager : MonoBehaviour
 			}
 			break;
 		case 3:
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [1].text.ToString())) {
-				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [1].text.ToString()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [1].text)) {
+				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [1].text));
 				PlayerPrefs.SetFloat ("LambSpeed", PlayerPrefs.GetFloat ("LambSpeed") + 0.1f);
 				CarProfileSetup(CarSelected);
 			} else {
@@ -671,8 +671,8 @@ public class MenuManager : MonoBehaviour
 			}
 			break;
 		case 4:
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse (purchaseAmount [1].text.ToString())) {
-				PlayerPrefs.SetInt ("coins", PlayerPrefs.GetInt ("coins") - int.Parse (purchaseAmount [1].text.ToString ()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse (purchaseAmount [1].text)) {
+				PlayerPrefs.SetInt ("coins", PlayerPrefs.GetInt ("coins") - int.Parse (purchaseAmount [1].text));
 				PlayerPrefs.SetFloat ("BuggatiSpeed", PlayerPrefs.GetFloat ("BuggatiSpeed") + 0.1f);
 				CarProfileSetup(CarSelected);
 			} else {
@@ -690,8 +690,8 @@ public class MenuManager : MonoBehaviour
 	public void PurchaseButtonResist(){
 		switch(CarSelected){
 		case 0:
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [2].text.ToString())) {
-				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [2].text.ToString()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [2].text)) {
+				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [2].text));
 				PlayerPrefs.SetFloat ("DodgeResist", PlayerPrefs.GetFloat ("DodgeResist") + 0.1f);
 				CarProfileSetup(CarSelected);
 			} else {
@@ -700,8 +700,8 @@ public class MenuManager : MonoBehaviour
 			}
 			break;
 		case 1:
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [2].text.ToString())) {
-				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [2].text.ToString()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [2].text)) {
+				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [2].text));
 				PlayerPrefs.SetFloat ("MustangResist", PlayerPrefs.GetFloat ("MustangResist") + 0.1f);
 				CarProfileSetup(CarSelected);
 			} else {
@@ -710,8 +710,8 @@ public class MenuManager : MonoBehaviour
 			}
 			break;
 		case 2:
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [2].text.ToString())) {
-				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [2].text.ToString()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [2].text)) {
+				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [2].text));
 				PlayerPrefs.SetFloat ("CamaroResist", PlayerPrefs.GetFloat ("CamaroResist") + 0.1f);
 				CarProfileSetup(CarSelected);
 			} else {
@@ -720,8 +720,8 @@ public class MenuManager : MonoBehaviour
 			}
 			break;
 		case 3:
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [2].text.ToString())) {
-				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [2].text.ToString()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [2].text)) {
+				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [2].text));
 				PlayerPrefs.SetFloat ("LambResist", PlayerPrefs.GetFloat ("LambResist") + 0.1f);
 				CarProfileSetup(CarSelected);
 			} else {
@@ -730,8 +730,8 @@ public class MenuManager : MonoBehaviour
 			}
 			break;
 		case 4:
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [2].text.ToString())) {
-				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [2].text.ToString()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [2].text)) {
+				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [2].text));
 				PlayerPrefs.SetFloat ("BuggatiResist", PlayerPrefs.GetFloat ("BuggatiResist") + 0.1f);
 				CarProfileSetup(CarSelected);
 			} else {
@@ -749,8 +749,8 @@ public class MenuManager : MonoBehaviour
 	public void PurchaseButtonTurbo(){
 		switch(CarSelected){
 		case 0:
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [3].text.ToString())) {
-				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [3].text.ToString()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [3].text)) {
+				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [3].text));
 				PlayerPrefs.SetFloat ("DodgeTurbo", PlayerPrefs.GetFloat ("DodgeTurbo") + 0.1f);
 				CarProfileSetup(CarSelected);
 			} else {
@@ -759,8 +759,8 @@ public class MenuManager : MonoBehaviour
 			}
 			break;
 		case 1:
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [3].text.ToString())) {
-				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [3].text.ToString()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [3].text)) {
+				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [3].text));
 				PlayerPrefs.SetFloat ("MustangTurbo", PlayerPrefs.GetFloat ("MustangTurbo") + 0.1f);
 				CarProfileSetup(CarSelected);
 			} else {
@@ -769,8 +769,8 @@ public class MenuManager : MonoBehaviour
 			}
 			break;
 		case 2:
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [3].text.ToString())) {
-				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [3].text.ToString()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [3].text)) {
+				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [3].text));
 				PlayerPrefs.SetFloat ("CamaroTurbo", PlayerPrefs.GetFloat ("CamaroTurbo") + 0.1f);
 				CarProfileSetup(CarSelected);
 			} else {
@@ -779,8 +779,8 @@ public class MenuManager : MonoBehaviour
 			}
 			break;
 		case 3:
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [3].text.ToString())) {
-				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [3].text.ToString()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse(purchaseAmount [3].text)) {
+				PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt ("coins") - int.Parse(purchaseAmount [3].text));
 				PlayerPrefs.SetFloat ("LambTurbo", PlayerPrefs.GetFloat ("LambTurbo") + 0.1f);
 				CarProfileSetup(CarSelected);
 			} else {
@@ -789,8 +789,8 @@ public class MenuManager : MonoBehaviour
 			}
 			break;
 		case 4:
-			if (PlayerPrefs.GetInt ("coins") >= int.Parse (purchaseAmount [3].text.ToString())) {
-				PlayerPrefs.SetInt ("coins", PlayerPrefs.GetInt ("coins") - int.Parse (purchaseAmount [3].text.ToString ()));
+			if (PlayerPrefs.GetInt ("coins") >= int.Parse (purchaseAmount [3].text)) {
+				PlayerPrefs.SetInt ("coins", PlayerPrefs.GetInt ("coins") - int.Parse (purchaseAmount [3].text));
 				PlayerPrefs.SetFloat ("BuggatiTurbo", PlayerPrefs.GetFloat ("BuggatiTurbo") + 0.1f);
 				CarProfileSetup(CarSelected);
 			} else {
@@ -978,10 +978,10 @@ public class MenuManager : MonoBehaviour
             case 0:
                 // The charged price is parsed from the duration label, so it must hold the integer
                 // last set by FixPurchaseAmount.
-                if (PlayerPrefs.GetInt("coins") >= int.Parse(purchaseDurationAmount.text.ToString()))
+                if (PlayerPrefs.GetInt("coins") >= int.Parse(purchaseDurationAmount.text))
                 {
                     
-                    PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - int.Parse(purchaseDurationAmount.text.ToString()));
+                    PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - int.Parse(purchaseDurationAmount.text));
                     PlayerPrefs.SetFloat("powercar1", PlayerPrefs.GetFloat("powercar1") + 0.1f);
                     CarPowerProfileSetup(CarSelectedpower);
                 }
@@ -992,9 +992,9 @@ public class MenuManager : MonoBehaviour
                 }
                 break;
             case 1:
-                if (PlayerPrefs.GetInt("coins") >= int.Parse(purchaseDurationAmount.text.ToString()))
+                if (PlayerPrefs.GetInt("coins") >= int.Parse(purchaseDurationAmount.text))
                 {
-                    PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - int.Parse(purchaseDurationAmount.text.ToString()));
+                    PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - int.Parse(purchaseDurationAmount.text));
                     PlayerPrefs.SetFloat("powercar2", PlayerPrefs.GetFloat("powercar2") + 0.1f);
                     CarPowerProfileSetup(CarSelectedpower);
                 }
@@ -1005,9 +1005,9 @@ public class MenuManager : MonoBehaviour
                 }
                 break;
             case 2:
-                if (PlayerPrefs.GetInt("coins") >= int.Parse(purchaseDurationAmount.text.ToString()))
+                if (PlayerPrefs.GetInt("coins") >= int.Parse(purchaseDurationAmount.text))
                 {
-                    PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - int.Parse(purchaseDurationAmount.text.ToString()));
+                    PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - int.Parse(purchaseDurationAmount.text));
                     PlayerPrefs.SetFloat("powercar3", PlayerPrefs.GetFloat("powercar3") + 0.1f);
                     CarPowerProfileSetup(CarSelectedpower);
                 }
@@ -1018,9 +1018,9 @@ public class MenuManager : MonoBehaviour
                 }
                 break;
             case 3:
-                if (PlayerPrefs.GetInt("coins") >= int.Parse(purchaseDurationAmount.text.ToString()))
+                if (PlayerPrefs.GetInt("coins") >= int.Parse(purchaseDurationAmount.text))
                 {
-                    PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - int.Parse(purchaseDurationAmount.text.ToString()));
+                    PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - int.Parse(purchaseDurationAmount.text));
                     PlayerPrefs.SetFloat("powercar4", PlayerPrefs.GetFloat("powercar4") + 0.1f);
                     CarPowerProfileSetup(CarSelectedpower);
                 }
@@ -1053,7 +1053,7 @@ public class MenuManager : MonoBehaviour
     public void CarpurchaseButton() {
         if (!powershowcase)
         {
-            if (PlayerPrefs.GetInt("coins") >= int.Parse(PurchasePrice.text.ToString()))
+            if (PlayerPrefs.GetInt("coins") >= int.Parse(PurchasePrice.text))
             {
                 switch (CarSelected)
                 {
@@ -1075,7 +1075,7 @@ public class MenuManager : MonoBehaviour
                     default:
                         break;
                 }
-                PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - int.Parse(PurchasePrice.text.ToString()));
+                PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - int.Parse(PurchasePrice.text));
                 CarProfileSetup(CarSelected);
             }
             else
@@ -1085,7 +1085,7 @@ public class MenuManager : MonoBehaviour
             }
         }
         else {
-            if (PlayerPrefs.GetInt("coins") >= int.Parse(PurchasePrice.text.ToString()))
+            if (PlayerPrefs.GetInt("coins") >= int.Parse(PurchasePrice.text))
             {
                 switch (CarSelectedpower)
                 {
@@ -1103,7 +1103,7 @@ public class MenuManager : MonoBehaviour
                     default:
                         break;
                 }
-                PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - int.Parse(PurchasePrice.text.ToString()));
+                PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - int.Parse(PurchasePrice.text));
                 CarPowerProfileSetup(CarSelectedpower);
             }
             else {

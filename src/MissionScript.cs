@@ -170,8 +170,8 @@ public class MissionScript : MonoBehaviour
 		currentXp = PlayerPrefs.GetInt ("CurrentXp");
 		
 
-		levelSlider.maxValue =(float)( maxLevelUpXp);
-		levelSlider.value =(float)( currentXp);
+		levelSlider.maxValue = maxLevelUpXp;
+		levelSlider.value = currentXp;
 
 		// Concatenating with an empty string turns the int into text.
 		Level.text = string.Empty + lvl;

@@ -61,73 +61,73 @@ public class TrafficGenerator : MonoBehaviour {
 		// Each pool is filled once; when every entry is active, a spawn request is silently
 		// skipped.
 		for (int i = 0; i < poolAmount; i++) {
-			GameObject obj = (GameObject)Instantiate (traffic1);
+			GameObject obj = Instantiate (traffic1);
 			obj.SetActive (false);
 			trafficList1.Add (obj);
 		}
 		trafficList2 = new List<GameObject> ();
 		for (int i = 0; i < poolAmount; i++) {
-			GameObject obj = (GameObject)Instantiate (traffic2);
+			GameObject obj = Instantiate (traffic2);
 			obj.SetActive (false);
 			trafficList2.Add (obj);
 		}
 		trafficList3 = new List<GameObject> ();
 		for (int i = 0; i < poolAmount; i++) {
-			GameObject obj = (GameObject)Instantiate (traffic3);
+			GameObject obj = Instantiate (traffic3);
 			obj.SetActive (false);
 			trafficList3.Add (obj);
 		}
 		trafficList4 = new List<GameObject> ();
 		for (int i = 0; i < poolAmount; i++) {
-			GameObject obj = (GameObject)Instantiate (traffic4);
+			GameObject obj = Instantiate (traffic4);
 			obj.SetActive (false);
 			trafficList4.Add (obj);
 		}
 		policeCarList = new List<GameObject> ();
 		for (int i = 0; i < 6; i++) {
-			GameObject obj = (GameObject)Instantiate (policeCar);
+			GameObject obj = Instantiate (policeCar);
 			obj.SetActive (false);
 			policeCarList.Add (obj);
 		}
 		coinsList = new List<GameObject> ();
 		for (int i = 0; i < poolAmount1; i++) {
-			GameObject obj = (GameObject)Instantiate (coins);
+			GameObject obj = Instantiate (coins);
 			obj.SetActive (false);
 			coinsList.Add (obj);
 		}
 		trafficBlastList = new List<GameObject> ();
 		for (int i = 0; i < poolAmount; i++) {
-			GameObject obj = (GameObject)Instantiate (trafficBlast);
+			GameObject obj = Instantiate (trafficBlast);
 			obj.SetActive (false);
 			trafficBlastList.Add (obj);
 		}
 		energyList = new List<GameObject> ();
 		for (int i = 0; i < 1; i++) {
-			GameObject obj = (GameObject)Instantiate (energy);
+			GameObject obj = Instantiate (energy);
 			obj.SetActive (false);
 			energyList.Add (obj);
 		}
 		jetList = new List<GameObject> ();
 		for (int i = 0; i < 1; i++) {
-			GameObject obj = (GameObject)Instantiate (jet);
+			GameObject obj = Instantiate (jet);
 			obj.SetActive (false);
 			jetList.Add (obj);
 		}
 		tankList = new List<GameObject> ();
 		for (int i = 0; i < 1; i++) {
-			GameObject obj = (GameObject)Instantiate (tank);
+			GameObject obj = Instantiate (tank);
 			obj.SetActive (false);
 			tankList.Add (obj);
 		}
 		monsterList = new List<GameObject> ();
 		for (int i = 0; i < 1; i++) {
-			GameObject obj = (GameObject)Instantiate (monster);
+			GameObject obj = Instantiate (monster);
 			obj.SetActive (false);
 			monsterList.Add (obj);
 		}
 		bikeList = new List<GameObject> ();
 		for (int i = 0; i < 1; i++) {
-			GameObject obj = (GameObject)Instantiate (bike);
+			GameObject obj = Instantiate (bike);
 			obj.SetActive (false);
 			bikeList.Add (obj);
 		}
