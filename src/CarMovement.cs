@@ -567,7 +567,7 @@ public class CarMovement : MonoBehaviour {
 		if (finalSpeed == 0) {
 			myAudio.pitch = 0;
 		} else {
-			myAudio.pitch = (((currentSpeed / finalSpeed) * 100) / 100)-0.2f;
+			myAudio.pitch = currentSpeed / finalSpeed - 0.2f;
 		}
 
 
@@ -583,7 +583,7 @@ public class CarMovement : MonoBehaviour {
 			transform.position = new Vector3 (Mathf.Clamp (transform.position.x, -2.7f, 2.7f), transform.position.y, transform.position.z);
 			value = Mathf.Clamp (Input.acceleration.x, -1.0f, 1.0f) * 30;
 
-			transform.GetChild (0).transform.rotation = Quaternion.Euler (new Vector3 (0f, Mathf.Clamp (value, -30.0f, 30.0f), 0f));
+			transform.GetChild (0).rotation = Quaternion.Euler (new Vector3 (0f, Mathf.Clamp (value, -30.0f, 30.0f), 0f));
 
 		} 
 
@@ -594,7 +594,7 @@ public class CarMovement : MonoBehaviour {
 			if (longpress) {
 
 			
-				GetComponent<Transform> ().Translate (new Vector3 (moveSpeed * Time.deltaTime, 0, 0));
+				transform.Translate (new Vector3 (moveSpeed * Time.deltaTime, 0, 0));
 			
 				if (moveSpeed < 0) {
 				
@@ -683,7 +683,7 @@ public class CarMovement : MonoBehaviour {
 			
 				// After release, the car eases 20% of the remaining gap toward curpos each frame.
 				// z is forced to -5.
-				GetComponent<Transform> ().position = new Vector3 (Mathf.SmoothStep (transform.position.x, curpos, 0.2f), transform.position.y, -5);
+				transform.position = new Vector3 (Mathf.SmoothStep (transform.position.x, curpos, 0.2f), transform.position.y, -5);
 			
 			}
 

@@ -13,7 +13,7 @@ public class CoinsMove : MonoBehaviour
     {
         transform.Translate(new Vector3(0, 0, sidepropsmove.speed * Time.deltaTime));
         // Coins outside z -10 to 150 are pooled: the object is deactivated, not destroyed.
-        if (transform.transform.position.z < -10 || transform.transform.position.z > 150)
+        if (transform.position.z < -10 || transform.position.z > 150)
         {
             Destroy();
         }

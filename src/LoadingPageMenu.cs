@@ -27,8 +27,7 @@ public class LoadingPageMenu : MonoBehaviour
         float timer = 0.0f;
         while (timer < duration)
         {
-            float progress = timer / duration;
-            canvasFade.alpha = 0 + progress;
+            canvasFade.alpha = timer / duration;
             yield return null;
             // Time.deltaTime is added after the yield so the first frame shows alpha 0.
             timer += Time.deltaTime;

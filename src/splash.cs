@@ -45,11 +45,9 @@ public class Splash : MonoBehaviour {
 
             while (timer < duration)
             {
-                float progress = timer / duration;
-
                 // Alpha rises from 0 towards 1 over duration seconds, so 0.5 s fades in at 2 per
                 // second.
-                canvasFade.alpha = 0 + progress;
+                canvasFade.alpha = timer / duration;
 
                 yield return null;
 
@@ -65,9 +63,7 @@ public class Splash : MonoBehaviour {
 
             while (timer < duration)
             {
-                float progress = timer / duration;
-
-                canvasFade.alpha = 1 - progress;
+                canvasFade.alpha = 1 - timer / duration;
 
                 yield return null;
 
@@ -84,9 +80,7 @@ public class Splash : MonoBehaviour {
 
             while (timer < duration)
             {
-                float progress = timer / duration;
-
-                canvasFade.alpha = 0 + progress;
+                canvasFade.alpha = timer / duration;
 
                 yield return null;
 
