@@ -794,9 +794,9 @@ public class CarMovement : MonoBehaviour {
 
 		// These are directions, not positions: forward turned by ±frontSensorAngle about the up
 		// axis.
-		Vector3 frontRightSensorPos = Quaternion.AngleAxis(frontSensorAngle, transform.up) * transform.forward ;
+		Vector3 frontRightSensorDir = Quaternion.AngleAxis(frontSensorAngle, transform.up) * transform.forward ;
 
-		Vector3 frontLeftSensorPos = Quaternion.AngleAxis(-frontSensorAngle, transform.up) * transform.forward;
+		Vector3 frontLeftSensorDir = Quaternion.AngleAxis(-frontSensorAngle, transform.up) * transform.forward;
 
 
 		sensorStartPos = transform.position;
@@ -966,7 +966,7 @@ public class CarMovement : MonoBehaviour {
 			}
 		}
 		// front right angle sensor
-		else if (Physics.Raycast (sensorStartPos, frontRightSensorPos, out hit, sensorLength-1.8f)) {
+		else if (Physics.Raycast (sensorStartPos, frontRightSensorDir, out hit, sensorLength-1.8f)) {
 			if (hit.transform.tag != "road") {
 				if (hit.transform.tag == "trafficcar") {
 					if (turboOn||powerCarOn) {
@@ -1079,7 +1079,7 @@ public class CarMovement : MonoBehaviour {
 			}
 		}
 		// front left angle sensor
-		else if (Physics.Raycast (sensorStartPos, frontLeftSensorPos, out hit, sensorLength-1.8f)) {
+		else if (Physics.Raycast (sensorStartPos, frontLeftSensorDir, out hit, sensorLength-1.8f)) {
 			if (hit.transform.tag != "road") {
 				
 				if (hit.transform.tag == "trafficcar") {
@@ -1163,11 +1163,11 @@ public class CarMovement : MonoBehaviour {
 		}
 	
 		// This is a second origin 0.56 behind the car, so cars alongside the rear are caught too.
-		Vector3 right = new Vector3 (transform.position.x, transform.position.y, transform.position.z - 0.56f);
+		Vector3 backEdgePos = new Vector3 (transform.position.x, transform.position.y, transform.position.z - 0.56f);
 		
 		//right sensor back edge
 
-		if (Physics.Raycast (right, transform.right, out hit, sidewaysSensorLength)) {
+		if (Physics.Raycast (backEdgePos, transform.right, out hit, sidewaysSensorLength)) {
 			if (hit.transform.tag != "ground") {
 				if (hit.transform.tag == "trafficcar") {
 					for (int i = 0; i < sparkList.Count; i++) {
@@ -1212,7 +1212,7 @@ public class CarMovement : MonoBehaviour {
 		}
 
 		//left sensor back edge
-		if (Physics.Raycast (right, -transform.right, out hit, sidewaysSensorLength)) {
+		if (Physics.Raycast (backEdgePos, -transform.right, out hit, sidewaysSensorLength)) {
 			if (hit.transform.tag != "ground") {
 				if (hit.transform.tag == "trafficcar") {
 					hit.transform.gameObject.GetComponent<TrafficCarMovement> ().finalPos -= 1.4f;

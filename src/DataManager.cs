@@ -11,7 +11,7 @@ public class DataManager : MonoBehaviour {
     int finalTime;
     int finalTimepetrol;
     int finalTimepetrolNotification;
-    int SPinTImeStop;
+    int spinTimeStop;
     public Slider PetrolSlider;
 
     int petrolTimeStop;
@@ -30,7 +30,7 @@ public class DataManager : MonoBehaviour {
         cur_time = (int)(System.DateTime.UtcNow - epochStart).TotalSeconds;
 
         finalTime = PlayerPrefs.GetInt("SpinTime");
-        SPinTImeStop = PlayerPrefs.GetInt("Spinstatus");
+        spinTimeStop = PlayerPrefs.GetInt("Spinstatus");
 
     }
     public void resetTimePetrol()
@@ -117,7 +117,7 @@ public class DataManager : MonoBehaviour {
 
         // The spin timer runs only while Spinstatus is 0; reaching zero grants one spin and sets
         // the status to 1 so it is not granted again.
-        if (SPinTImeStop == 0)
+        if (spinTimeStop == 0)
         {
             cur_time = (int)(System.DateTime.UtcNow - epochStart).TotalSeconds;
 
@@ -125,8 +125,8 @@ public class DataManager : MonoBehaviour {
             {
                 PlayerPrefs.SetInt("spin", PlayerPrefs.GetInt("spin") + 1);
                 spinTimeText.text = "WIN";
-                SPinTImeStop = 1;
-                PlayerPrefs.SetInt("Spinstatus", SPinTImeStop);
+                spinTimeStop = 1;
+                PlayerPrefs.SetInt("Spinstatus", spinTimeStop);
             }
             else
             {

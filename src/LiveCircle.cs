@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class LiveCircle : MonoBehaviour
 {
-    float m;
+    float timer;
     float currPos;
 
     public GameObject liveCAm;
@@ -12,19 +12,19 @@ public class LiveCircle : MonoBehaviour
 
     void OnEnable()
     {
-        m = 0;
+        timer = 0;
     }
 
     // Update is called once per frame
     void Update()
     {
-        m += Time.deltaTime;
+        timer += Time.deltaTime;
 
         // Every 4 seconds a new lane target is drawn from five x positions: 0, plus or minus 1.4
         // and 2.7.
-        if (m > 4)
+        if (timer > 4)
         {
-            m = 0;
+            timer = 0;
             switch (Random.Range(0, 5))
             { 
                 case 0:

@@ -4,7 +4,7 @@ using System.Collections;
 public class LiveTelecastHelicopter : MonoBehaviour
 {
     bool goforlive;
-    float m;
+    float timer;
     public CarMovement car;
 
     public GameObject newsUI;
@@ -19,7 +19,7 @@ public class LiveTelecastHelicopter : MonoBehaviour
         goforlive = true;
         heliANim.Play("helicome");
         heliANim.SetBool("helicopter", true);
-        m = 0;
+        timer = 0;
     }
 
     // Update is called once per frame
@@ -27,11 +27,11 @@ public class LiveTelecastHelicopter : MonoBehaviour
     {
         if (goforlive)
         {
-            m += Time.deltaTime;
+            timer += Time.deltaTime;
             // The broadcast ends after 15 s, or as soon as the car stops running.
-            if (m > 15)
+            if (timer > 15)
             {
-                m = 0;
+                timer = 0;
                 StartCoroutine("count");
             }
 

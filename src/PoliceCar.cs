@@ -21,9 +21,9 @@ public class PoliceCar : MonoBehaviour {
 	bool noblast;
 	CarMovement car;
 
-	float n;
+	float laneTimer;
 	bool check=false;
-	float m;
+	float checkTimer;
 	// Use this for initialization
 	void Start ()
 	{
@@ -42,10 +42,10 @@ public class PoliceCar : MonoBehaviour {
 		/// ///add for so they cant change there side for 0.3 seconds
 		if(check) // if it is 
 		{
-		m +=Time.deltaTime;
-			if(m>0.3f)
+		checkTimer +=Time.deltaTime;
+			if(checkTimer>0.3f)
 			{
-				m = 0;
+				checkTimer = 0;
 				check = false;
 			}
 			}
@@ -61,14 +61,14 @@ public class PoliceCar : MonoBehaviour {
 			finalSpeed = Mathf.Abs (car.currentSpeed - 5);
 		}
 
-		n += Time.deltaTime;
+		laneTimer += Time.deltaTime;
 		// Retargets the player's lane once a second, and only while not far behind, so it can be
 		// dodged.
-		if (n > 1)
+		if (laneTimer > 1)
 		{
 			if(transform.position.z>-2)
 				finalPos = car.curpos;
-			n = 0;
+			laneTimer = 0;
 		}
 
 		// The movement speed includes the scenery speed, so motion stays relative to the scrolling

@@ -13,7 +13,7 @@ public class Setsideproppositon : MonoBehaviour
 	public GameObject[] extraOb;
 	public bool lastchangerequire;
 
-	int count, cc;
+	int count, currentSet;
 
 	// Use this for initialization
 	void Start () 
@@ -61,10 +61,10 @@ public class Setsideproppositon : MonoBehaviour
 			extraOb [2].SetActive (false);
 			extraOb [3].SetActive (false);
 		}
-		cc++;
+		currentSet++;
 		// Cycles sets 0..3, so env needs at least four entries.
-		if (cc > 3)
-			cc = 0;
+		if (currentSet > 3)
+			currentSet = 0;
 		
 		
 		for (int i = 0; i < env.Length; i++) 
@@ -72,7 +72,7 @@ public class Setsideproppositon : MonoBehaviour
 			env [i].SetActive (false);
 
 		}
-		env [cc].SetActive (true);
+		env [currentSet].SetActive (true);
 	
 	
 	}
@@ -81,20 +81,20 @@ public class Setsideproppositon : MonoBehaviour
 	{
 		if (lastchangerequire)
 		{
-			if (cc == 0)
+			if (currentSet == 0)
 			{
 				
 			}
-			else if (cc == 1)
+			else if (currentSet == 1)
 			{
 				extraOb[0].SetActive(true);
 				extraOb[1].SetActive(true);
 			}
-			else if (cc == 2)
+			else if (currentSet == 2)
 			{
 				
 			}
-			else if (cc == 3)
+			else if (currentSet == 3)
 			{
 				extraOb[2].SetActive(true);
 				extraOb[3].SetActive(true);

@@ -33,12 +33,12 @@ public class TrafficGenerator : MonoBehaviour {
 	private int countEnergy;
 	private int countpower;
 	private int policecount;
-	private int powerStatus;
-	private int powerStatus1;
-	private int powerStatus2;
-	private int powerStatus3;
-	private int nop;
-	private int AssitNop;
+	private int monsterStatus;
+	private int tankStatus;
+	private int bikeStatus;
+	private int jetStatus;
+	private int policeToCreate;
+	private int policeCreated;
     private AudioSource audio;
     public AudioClip policesiren;
 
@@ -51,10 +51,10 @@ public class TrafficGenerator : MonoBehaviour {
 		audio = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<AudioSource>();
 		// Power vehicle unlocks are read once, so purchases made during a run apply from the next
 		// load.
-		powerStatus = PlayerPrefs.GetInt ("monster");
-		powerStatus1 = PlayerPrefs.GetInt ("tank");
-		powerStatus2 = PlayerPrefs.GetInt ("bike");
-		powerStatus3 = PlayerPrefs.GetInt ("jet");
+		monsterStatus = PlayerPrefs.GetInt ("monster");
+		tankStatus = PlayerPrefs.GetInt ("tank");
+		bikeStatus = PlayerPrefs.GetInt ("bike");
+		jetStatus = PlayerPrefs.GetInt ("jet");
 		countpower = 0;
 		countEnergy = 0;
 		trafficList1 = new List<GameObject> ();
@@ -189,12 +189,12 @@ public class TrafficGenerator : MonoBehaviour {
 				break;
 			case 4:
 				// Police appear only on every eleventh pick of this case, then one or two cars via
-				// nop.
+				// policeToCreate.
 				policecount++;
 				if (policecount > 10) {
 					policecount = 0;
-					nop = Random.Range (1, 3);
-					AssitNop = 0;
+					policeToCreate = Random.Range (1, 3);
+					policeCreated = 0;
                         audio.PlayOneShot(policesiren);
 					policeCreate ();
 				}
@@ -291,7 +291,7 @@ public class TrafficGenerator : MonoBehaviour {
 							// final fallback, spawned even if not unlocked.
 							switch (Random.Range (0, 4)) {
 							case 0:
-								if (powerStatus == 1) {
+								if (monsterStatus == 1) {
 									for (int i = 0; i < monsterList.Count; i++) {
 										if (!monsterList [i].activeInHierarchy) {
 											monsterList [i].transform.position = new Vector3 (posx, 0, 85);
@@ -302,7 +302,7 @@ public class TrafficGenerator : MonoBehaviour {
 								}
 								break;
 							case 1:
-								if (powerStatus1 == 1) {
+								if (tankStatus == 1) {
 									for (int i = 0; i < tankList.Count; i++) {
 										if (!tankList [i].activeInHierarchy) {
 											tankList [i].transform.position = new Vector3 (posx, 0, 85);
@@ -321,7 +321,7 @@ public class TrafficGenerator : MonoBehaviour {
 								}
 								break;
 							case 2:
-								if (powerStatus2 == 1) {
+								if (bikeStatus == 1) {
 									for (int i = 0; i < bikeList.Count; i++) {
 										if (!bikeList [i].activeInHierarchy) {
 											bikeList [i].transform.position = new Vector3 (posx, 0, 85);
@@ -329,7 +329,7 @@ public class TrafficGenerator : MonoBehaviour {
 											break;
 										}
 									}
-								} else if (powerStatus1 == 1) {
+								} else if (tankStatus == 1) {
 									for (int i = 0; i < tankList.Count; i++) {
 										if (!tankList [i].activeInHierarchy) {
 											tankList [i].transform.position = new Vector3 (posx, 0, 85);
@@ -348,7 +348,7 @@ public class TrafficGenerator : MonoBehaviour {
 								}
 								break;
 							case 3:
-								if (powerStatus3 == 1) {
+								if (jetStatus == 1) {
 									for (int i = 0; i < jetList.Count; i++) {
 										if (!jetList [i].activeInHierarchy) {
 											jetList [i].transform.position = new Vector3 (posx, 0, 85);
@@ -356,7 +356,7 @@ public class TrafficGenerator : MonoBehaviour {
 											break;
 										}
 									}
-								} else if (powerStatus2 == 1) {
+								} else if (bikeStatus == 1) {
 									for (int i = 0; i < bikeList.Count; i++) {
 										if (!bikeList [i].activeInHierarchy) {
 											bikeList [i].transform.position = new Vector3 (posx, 0, 85);
@@ -364,7 +364,7 @@ public class TrafficGenerator : MonoBehaviour {
 											break;
 										}
 									}
-								} else if (powerStatus1 == 1) {
+								} else if (tankStatus == 1) {
 									for (int i = 0; i < tankList.Count; i++) {
 										if (!tankList [i].activeInHierarchy) {
 											tankList [i].transform.position = new Vector3 (posx, 0, 85);
@@ -445,10 +445,10 @@ public class TrafficGenerator : MonoBehaviour {
 				break;
 			}
 		}
-		AssitNop++;
-		// Recurses until nop cars have been requested; AssitNop must be reset before the first
-		// call.
-		if (AssitNop < nop) {
+		policeCreated++;
+		// Recurses until policeToCreate cars have been requested; policeCreated must be reset
+		// before the first call.
+		if (policeCreated < policeToCreate) {
 			policeCreate ();
 		}
 	}

@@ -25,14 +25,14 @@ public class missionchecker : MonoBehaviour
 		{
 				// Runs once when the component first becomes enabled. A mission number saved later
 				// in the same scene is not picked up until the scene starts again.
-				ReadMIssion ();
+				ReadMission ();
 		}
 
 		/// <summary>
 		/// Reads the saved mission number and applies it. Anything that saves "MissionCount" has to
 		/// use the same key string.
 		/// </summary>
-		private void ReadMIssion ()
+		private void ReadMission ()
 		{
 				// PlayerPrefs.GetInt returns 0 when the "MissionCount" key has never been saved.
 				// No case below matches 0, so on a fresh install no mission object is activated.
